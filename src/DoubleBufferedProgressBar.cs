@@ -69,6 +69,13 @@ namespace DoubleBuffered {
                 Invalidate();
             }
         }
+        protected override void Dispose( bool disposing) {
+            // Releases the brush's GDI handle with the bar, not at finalization.
+            if( disposing) {
+                foreBrush.Dispose();
+            }
+            base.Dispose( disposing);
+        }
         protected override void OnPaint(PaintEventArgs e) {
             double range = Maximum - Minimum;
             // A zero or negative range paints no fill, which also avoids dividing by zero.
